@@ -583,7 +583,7 @@ public class UIManager : MonoBehaviour
 		}
 		if( i == 3 )
 		{
-			UIDiamond3.GetComponent<RectTransform>().localPosition = new Vector3( -39.0f + (pos.x - StartLevel.transform.position.x ) * 135.5f/( EndLevel.transform.position.x - StartLevel.transform.position.x ), UIDiamond2.GetComponent<RectTransform>().localPosition.y , UIDiamond2.GetComponent<RectTransform>().localPosition.z );
+			UIDiamond3.GetComponent<RectTransform>().localPosition = new Vector3( -39.0f + (pos.x - StartLevel.transform.position.x ) * 135.5f/( EndLevel.transform.position.x - StartLevel.transform.position.x ), UIDiamond3.GetComponent<RectTransform>().localPosition.y , UIDiamond3.GetComponent<RectTransform>().localPosition.z );
 		}
 	}
 	public void SetUIDiamond(int i)

@@ -85,7 +85,7 @@ public class JobTests
 		Assert.Contains( "bar: head 21.75;", s[ 3 ] );
 		Assert.Contains( "bar: head 89.5;", s[ 5 ] );
 		Assert.Contains( "bar: head -46;", s[ 7 ] );
-		Assert.Contains( "diamonds -39.5,10 -39,20 28.75,", s[ 8 ] );
+		Assert.Contains( "diamonds -39.5,10 -39,20 28.75,30", s[ 8 ] );
 		Assert.Contains( " collected", s[ 9 ] );
 	}
 
