@@ -61,7 +61,7 @@ public static class Host
 		foreach( MethodInfo method in type.GetMethods().Where( m => m.Name == names[ 1 ] && m.GetParameters().Length <= args.Length ) )
 		{
 			ParameterInfo[] parameters = method.GetParameters();
-			if( parameters.Length < args.Length && parameters.Length == 0 )
+			if( parameters.Length == 0 && args.Length > 0 )
 			{
 				continue;
 			}
