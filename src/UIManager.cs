@@ -733,7 +733,7 @@ public class UIManager : MonoBehaviour
 			yield return new WaitForSeconds (0.02f);
 			i = i + 5;
 		}
-		checkimage = false;
+		fadingIn = false;
 	}
 	private IEnumerator SetActiveBlackImageDown()
 	{ 
@@ -748,10 +748,10 @@ public class UIManager : MonoBehaviour
 			yield return new WaitForSeconds (0.02f);
 			i = i -5;
 		}
-		checkimage2 = false;
+		fadingOut = false;
 	}
-	private  bool checkimage ;
-	private bool checkimage2;
+	private  bool fadingIn ;
+	private bool fadingOut;
 	public void SetActiveUIBlackImage( bool x )
 	{
 		if( x == true )
@@ -759,18 +759,18 @@ public class UIManager : MonoBehaviour
 			BlackImage.enabled = true;
 			// Each flag blocks a second fade in the same direction until the running one finishes;
 			// fade-in and fade-out can still overlap.
-			if( checkimage == false )
+			if( fadingIn == false )
 			{
 
-				checkimage = true;
+				fadingIn = true;
 				StartCoroutine( "SetActiveBlackImageUp" );
 			}
 		}
 		else
 		{
-			if( checkimage2 == false )
+			if( fadingOut == false )
 			{
-				checkimage2= true;
+				fadingOut= true;
 				StartCoroutine( "SetActiveBlackImageDown" );
 			}
 		}
