@@ -742,7 +742,7 @@ public class UIManager : MonoBehaviour
 		// converted.
 		while( i > -1 )
 		{ 
-			Color32 color = new Color32( (byte)255,(byte)255, (byte)255, Convert.ToByte( i) );
+			Color32 color = new Color32( 255,255, 255, Convert.ToByte( i) );
 			BlackImage.GetComponent<Image>().color = color;
 
 			yield return new WaitForSeconds (0.02f);
