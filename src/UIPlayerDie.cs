@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using DG.Tweening; 
 
 /// <summary>
-/// The die.
+/// The panel shown when the player dies.
 /// </summary>
 public class UIPlayerDie : MonoBehaviour
 {
