@@ -8,7 +8,7 @@ using Xunit;
 /// Each test starts the example host afresh, types commands on its input as a user does, and reads
 /// what it printed after each one.
 /// </summary>
-public class JobTests
+public class ScriptTests
 {
 	/// <summary>
 	/// What the host printed: [0] at the start, [i] after the i-th command.
